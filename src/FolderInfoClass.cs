@@ -1,0 +1,6 @@
+namespace PST_Office365_Convertor
+{
+    public class FolderInfoClass
+    {
+    }
+}
