@@ -26,8 +26,8 @@ namespace Aspose.Email.Mapi
             _item = item;
             _properties = Libpff.ReadRecordSet(item, 0);
             List<MapiRecipient> recipients = new List<MapiRecipient>();
-            IntPtr table, error;
-            if (Libpff.Check(Libpff.libpff_message_get_recipients(item, out table, out error), error, "get_recipients") == 1)
+            IntPtr table = IntPtr.Zero, error = IntPtr.Zero;
+            if (Libpff.Check(Libpff.libpff_message_get_recipients(item, ref table, ref error), ref error, "get_recipients") == 1)
             {
                 storage.Keep(table);
                 for (int i = 0; i < Libpff.ItemCount(table); i++)
@@ -125,12 +125,12 @@ namespace Aspose.Email.Mapi
                 builder.HtmlBody = BodyHtml;
             }
             int count;
-            IntPtr error;
-            Libpff.Check(Libpff.libpff_message_get_number_of_attachments(_item, out count, out error), error, "get_number_of_attachments");
+            IntPtr error = IntPtr.Zero;
+            Libpff.Check(Libpff.libpff_message_get_number_of_attachments(_item, out count, ref error), ref error, "get_number_of_attachments");
             for (int i = 0; i < count; i++)
             {
-                IntPtr attachment;
-                Libpff.Check(Libpff.libpff_message_get_attachment(_item, i, out attachment, out error), error, "get_attachment");
+                IntPtr attachment = IntPtr.Zero;
+                Libpff.Check(Libpff.libpff_message_get_attachment(_item, i, ref attachment, ref error), ref error, "get_attachment");
                 _storage.Keep(attachment);
                 AddAttachment(builder, attachment);
             }
@@ -140,7 +140,7 @@ namespace Aspose.Email.Mapi
 
         void AddAttachment(BodyBuilder builder, IntPtr attachment)
         {
-            IntPtr error;
+            IntPtr error = IntPtr.Zero;
             int type;
             Dictionary<string, object> properties = Libpff.ReadRecordSet(attachment, 0);
             object name, mimeTag;
@@ -149,24 +149,24 @@ namespace Aspose.Email.Mapi
                 properties.TryGetValue(Libpff.Key(0x3001), out name);
             }
             properties.TryGetValue(Libpff.Key(0x370E), out mimeTag);
-            Libpff.Check(Libpff.libpff_attachment_get_type(attachment, out type, out error), error, "attachment_get_type");
+            Libpff.Check(Libpff.libpff_attachment_get_type(attachment, out type, ref error), ref error, "attachment_get_type");
             if (type == 'd')
             {
                 ulong size;
-                Libpff.Check(Libpff.libpff_attachment_get_data_size(attachment, out size, out error), error, "attachment_get_data_size");
+                Libpff.Check(Libpff.libpff_attachment_get_data_size(attachment, out size, ref error), ref error, "attachment_get_data_size");
                 byte[] data = new byte[size];
                 if (size > 0)
                 {
-                    long read = Libpff.libpff_attachment_data_read_buffer(attachment, data, (UIntPtr)size, out error);
-                    Libpff.Check(read < 0 ? -1 : 1, error, "attachment_data_read_buffer");
+                    long read = Libpff.libpff_attachment_data_read_buffer(attachment, data, (UIntPtr)size, ref error);
+                    Libpff.Check(read < 0 ? -1 : 1, ref error, "attachment_data_read_buffer");
                 }
                 ContentType contentType = ContentType.Parse(mimeTag as string ?? "application/octet-stream");
                 builder.Attachments.Add(name as string ?? "attachment", data, contentType);
             }
             else if (type == 'i')
             {
-                IntPtr item;
-                Libpff.Check(Libpff.libpff_attachment_get_item(attachment, out item, out error), error, "attachment_get_item");
+                IntPtr item = IntPtr.Zero;
+                Libpff.Check(Libpff.libpff_attachment_get_item(attachment, ref item, ref error), ref error, "attachment_get_item");
                 builder.Attachments.Add(new MessagePart { Message = new MapiMessage(_storage, _storage.Keep(item)).ToMime() });
             }
         }

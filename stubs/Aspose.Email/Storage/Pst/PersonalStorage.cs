@@ -20,16 +20,16 @@ namespace Aspose.Email.Storage.Pst
 
         public static PersonalStorage FromFile(string path)
         {
-            IntPtr file, error;
-            Libpff.Check(Libpff.libpff_file_initialize(out file, out error), error, "file_initialize");
+            IntPtr file = IntPtr.Zero, error = IntPtr.Zero;
+            Libpff.Check(Libpff.libpff_file_initialize(ref file, ref error), ref error, "file_initialize");
             try
             {
-                Libpff.Check(Libpff.libpff_file_open(file, path, 1, out error), error, "file_open " + path);
+                Libpff.Check(Libpff.libpff_file_open(file, path, 1, ref error), ref error, "file_open " + path);
             }
             catch
             {
-                Libpff.libpff_file_free(ref file, out error);
-                Libpff.Check(0, error, "file_free");
+                Libpff.libpff_file_free(ref file, ref error);
+                Libpff.Check(0, ref error, "file_free");
                 throw;
             }
             return new PersonalStorage(file);
@@ -45,12 +45,12 @@ namespace Aspose.Email.Storage.Pst
             {
                 if (_rootFolder == null)
                 {
-                    IntPtr store, error;
-                    Libpff.Check(Libpff.libpff_file_get_message_store(_file, out store, out error), error, "get_message_store");
+                    IntPtr store = IntPtr.Zero, error = IntPtr.Zero;
+                    Libpff.Check(Libpff.libpff_file_get_message_store(_file, ref store, ref error), ref error, "get_message_store");
                     Keep(store);
                     byte[] entryId = Libpff.ReadRecordSet(store, 0)[Libpff.Key(0x35E0)] as byte[];
-                    IntPtr folder;
-                    Libpff.Check(Libpff.libpff_file_get_item_by_identifier(_file, BitConverter.ToUInt32(entryId, entryId.Length - 4), out folder, out error), error, "get_item_by_identifier");
+                    IntPtr folder = IntPtr.Zero;
+                    Libpff.Check(Libpff.libpff_file_get_item_by_identifier(_file, BitConverter.ToUInt32(entryId, entryId.Length - 4), ref folder, ref error), ref error, "get_item_by_identifier");
                     _rootFolder = new FolderInfo(this, Keep(folder), null);
                 }
                 return _rootFolder;
@@ -70,7 +70,7 @@ namespace Aspose.Email.Storage.Pst
 
         public void Dispose()
         {
-            IntPtr error;
+            IntPtr error = IntPtr.Zero;
             foreach (IntPtr item in _items)
             {
                 Libpff.Free(item);
@@ -78,10 +78,10 @@ namespace Aspose.Email.Storage.Pst
             _items.Clear();
             if (_file != IntPtr.Zero)
             {
-                Libpff.libpff_file_close(_file, out error);
-                Libpff.Check(0, error, "file_close");
-                Libpff.libpff_file_free(ref _file, out error);
-                Libpff.Check(0, error, "file_free");
+                Libpff.libpff_file_close(_file, ref error);
+                Libpff.Check(0, ref error, "file_close");
+                Libpff.libpff_file_free(ref _file, ref error);
+                Libpff.Check(0, ref error, "file_free");
                 _file = IntPtr.Zero;
             }
         }
@@ -117,8 +117,8 @@ namespace Aspose.Email.Storage.Pst
             get
             {
                 int count;
-                IntPtr error;
-                Libpff.Check(Libpff.libpff_folder_get_number_of_sub_messages(_item, out count, out error), error, "get_number_of_sub_messages");
+                IntPtr error = IntPtr.Zero;
+                Libpff.Check(Libpff.libpff_folder_get_number_of_sub_messages(_item, out count, ref error), ref error, "get_number_of_sub_messages");
                 return count;
             }
         }
@@ -134,13 +134,13 @@ namespace Aspose.Email.Storage.Pst
         public FolderInfoCollection GetSubFolders()
         {
             int count;
-            IntPtr error;
+            IntPtr error = IntPtr.Zero;
             List<FolderInfo> folders = new List<FolderInfo>();
-            Libpff.Check(Libpff.libpff_folder_get_number_of_sub_folders(_item, out count, out error), error, "get_number_of_sub_folders");
+            Libpff.Check(Libpff.libpff_folder_get_number_of_sub_folders(_item, out count, ref error), ref error, "get_number_of_sub_folders");
             for (int i = 0; i < count; i++)
             {
-                IntPtr folder;
-                Libpff.Check(Libpff.libpff_folder_get_sub_folder(_item, i, out folder, out error), error, "get_sub_folder");
+                IntPtr folder = IntPtr.Zero;
+                Libpff.Check(Libpff.libpff_folder_get_sub_folder(_item, i, ref folder, ref error), ref error, "get_sub_folder");
                 folders.Add(new FolderInfo(_storage, _storage.Keep(folder), RetrieveFullPath()));
             }
             return new FolderInfoCollection(folders);
@@ -160,13 +160,13 @@ namespace Aspose.Email.Storage.Pst
 
         public MessageInfoCollection GetContents(int startIndex, int count)
         {
-            IntPtr error;
+            IntPtr error = IntPtr.Zero;
             List<MessageInfo> messages = new List<MessageInfo>();
             int end = Math.Min(ContentCount, startIndex + count);
             for (int i = startIndex; i < end; i++)
             {
-                IntPtr message;
-                Libpff.Check(Libpff.libpff_folder_get_sub_message(_item, i, out message, out error), error, "get_sub_message");
+                IntPtr message = IntPtr.Zero;
+                Libpff.Check(Libpff.libpff_folder_get_sub_message(_item, i, ref message, ref error), ref error, "get_sub_message");
                 messages.Add(new MessageInfo(_storage.Keep(message)));
             }
             return new MessageInfoCollection(messages);

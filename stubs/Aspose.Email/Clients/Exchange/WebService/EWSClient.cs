@@ -139,7 +139,10 @@ namespace Aspose.Email.Clients.Exchange.WebService
             Date(ics, "DTSTART", task.StartDate);
             Date(ics, "DUE", task.DueDate);
             ics.Append("PERCENT-COMPLETE:" + ((int)Math.Round(task.PercentComplete)).ToString(CultureInfo.InvariantCulture) + "\r\n");
-            Line(ics, "X-COMPANIES", string.Join(",", task.Companies.ConvertAll(Escape).ToArray()));
+            if (task.Companies.Count > 0)
+            {
+                ics.Append("X-COMPANIES:" + string.Join(",", task.Companies.ConvertAll(Escape).ToArray()) + "\r\n");
+            }
             ics.Append("X-ACTUAL-WORK:" + task.ActualWork.ToString(CultureInfo.InvariantCulture) + "\r\n");
             if (task.ReminderDate != DateTime.MinValue)
             {
