@@ -642,8 +642,9 @@ namespace PST_Office365_Convertor
                 ExchangeMailboxInfo rootMailbox = client.GetMailboxInfo();
                 ExchangeFolderInfo rootChild = new ExchangeFolderInfo();
                 // A top-level mailbox folder named after the PST file is found or created first.
-                // It gives mf a starting value, so that a folder whose own lookup fails still has
-                // a target. The file name is made safe first because it becomes a folder name.
+                // In Archive mode it gives mf a starting value, so that a folder whose own lookup
+                // fails still has a target. The file name is made safe first because it becomes a
+                // folder name.
                 mf = client.FolderExists(rootMailbox.RootUri, OnlyFileName, out rootChild) ? rootChild : client.CreateFolder(rootMailbox.RootUri, OnlyFileName);
 
 
@@ -885,16 +886,7 @@ namespace PST_Office365_Convertor
                                         catch
                                         {
                                         }
-                                        // A failed CreateTask is swallowed here, so TotalMess
-                                        // still counts the task as processed and nothing is
-                                        // logged.
-                                        try
-                                        {
-                                            client.CreateTask(mb.TasksUri, RR);
-                                        }
-                                        catch
-                                        {
-                                        }
+                                        client.CreateTask(mb.TasksUri, RR);
                                         TotalMess++;
                                         this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
@@ -918,6 +910,9 @@ namespace PST_Office365_Convertor
                         {
                             if (Program.ExportType == "Primary")
                             {
+                                // Each folder resolves its own target from null, as ExFdl does in
+                                // ProcessSubFolders.
+                                mf = null;
                                 // This flag is set before every path lookup, because the paths
                                 // built here use "/" in place of the PST's "\" separator.
                                 client.UseSlashAsFolderSeparator = true;
@@ -927,17 +922,17 @@ namespace PST_Office365_Convertor
                                 bool exista = false;
                                 string NewFolderName = Program.PSTFolderWithoutRootFolder.Replace(@"\", "/");
                                 string NewTest = string.Empty;
+                                string TopFolder = NewFolderName.Split('/')[0].ToLower().Trim();
 
                                 // This splits off the first path segment so that NewTest holds the
                                 // path below it. For example "Inbox/Work/Q1" gives NewTest
                                 // "Work/Q1". A path with no slash leaves NewTest empty, which
-                                // means the top-level folder itself. Replace removes every
-                                // occurrence of the first segment, not only the leading one.
+                                // means the top-level folder itself.
                                 if (NewFolderName.Trim().Contains(@"/") == true)
                                 {
                                     string[] arrTemp = NewFolderName.Split('/');
                                     string retFolder = arrTemp[0];
-                                    NewTest = NewFolderName.Replace(retFolder, string.Empty);
+                                    NewTest = NewFolderName.Substring(retFolder.Length);
                                     if (NewTest.StartsWith("/") == true)
                                     {
                                         NewTest = NewTest.Substring(1, NewTest.Length - 1);
@@ -945,13 +940,12 @@ namespace PST_Office365_Convertor
                                 }
 
 
-                                // The matches are case-insensitive prefix tests on the
-                                // root-relative path. For example "Inbox/Work" maps to the server
-                                // Inbox, and "Sent Items/2019" maps to Sent Items. Both
+                                // The matches are case-insensitive tests of the first segment of
+                                // the root-relative path. For example "Inbox/Work" maps to the
+                                // server Inbox, and "Sent Items/2019" maps to Sent Items. Both
                                 // "sentitems" and "sent items" spellings are accepted, and the
-                                // same holds for deleted items. Note that "InboxOld" also starts
-                                // with "inbox" and so lands under Inbox.
-                                if (Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("inbox"))
+                                // same holds for deleted items. "InboxOld" is no well-known folder.
+                                if (TopFolder == "inbox")
                                 {
                                     // An empty remainder means the PST folder is the Inbox itself,
                                     // so the existing server Inbox is reused and nothing is
@@ -966,7 +960,7 @@ namespace PST_Office365_Convertor
                                         exista = client.FolderExists(mb.InboxUri, NewTest, out child);
                                     }
                                 }
-                                else if (Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("sentitems") || Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("sent items"))
+                                else if (TopFolder == "sentitems" || TopFolder == "sent items")
                                 {
                                     if (NewTest.Trim() == string.Empty)
                                     {
@@ -978,7 +972,7 @@ namespace PST_Office365_Convertor
                                         exista = client.FolderExists(mb.SentItemsUri, NewTest, out child);
                                     }
                                 }
-                                else if (Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("deleteditems") || Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("deleted items"))
+                                else if (TopFolder == "deleteditems" || TopFolder == "deleted items")
                                 {
                                     if (NewTest.Trim() == string.Empty)
                                     {
@@ -990,7 +984,7 @@ namespace PST_Office365_Convertor
                                         exista = client.FolderExists(mb.DeletedItemsUri, NewTest, out child);
                                     }
                                 }
-                                else if (Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("drafts"))
+                                else if (TopFolder == "drafts")
                                 {
                                     if (NewTest.Trim() == string.Empty)
                                     {
@@ -1013,10 +1007,10 @@ namespace PST_Office365_Convertor
                                     // When the folder was not found, it is created under the same
                                     // well-known parent chosen above, with the remainder path. Any
                                     // other path is created from the mailbox root using the full
-                                    // slash path f2. The prefix tests must stay in the same order
+                                    // slash path f2. The segment tests must stay in the same order
                                     // and spelling as the lookup chain above, or the lookup and
                                     // the creation will target different parents.
-                                    mf = Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("inbox") ? client.CreateFolder(mb.InboxUri, NewTest) : (Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("sentitems") || Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("sent items")) ? client.CreateFolder(mb.SentItemsUri, NewTest) : (Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("deleteditems") || Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("deleted items")) ? client.CreateFolder(mb.DeletedItemsUri, NewTest) : Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("drafts") ? client.CreateFolder(mb.DraftsUri, NewTest) : client.CreateFolder(mb.RootUri, f2);
+                                    mf = TopFolder == "inbox" ? client.CreateFolder(mb.InboxUri, NewTest) : (TopFolder == "sentitems" || TopFolder == "sent items") ? client.CreateFolder(mb.SentItemsUri, NewTest) : (TopFolder == "deleteditems" || TopFolder == "deleted items") ? client.CreateFolder(mb.DeletedItemsUri, NewTest) : TopFolder == "drafts" ? client.CreateFolder(mb.DraftsUri, NewTest) : client.CreateFolder(mb.RootUri, f2);
                                 }
                                 else
                                 {
@@ -1103,22 +1097,17 @@ namespace PST_Office365_Convertor
                                             gop.PreserveEmbeddedMessageFormat = true;
 
                                             MailMessage mm = mapiMsg.ToMailMessage(gop);
-                                            try
-                                            {
-                                                // IsDraft is cleared before the append so that
-                                                // imported mail does not appear as unsent drafts on
-                                                // the server.
-                                                mm.IsDraft = false;
-                                                client.AppendMessage(mf.Uri, mm);
-                                            }
-                                            catch
-                                            {
-                                            }
+                                            // IsDraft is cleared before the append so that
+                                            // imported mail does not appear as unsent drafts on
+                                            // the server.
+                                            mm.IsDraft = false;
+                                            client.AppendMessage(mf.Uri, mm);
                                             TotalMess++;
                                             this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                         }
-                                        catch
+                                        catch (Exception Tq)
                                         {
+                                            File.AppendAllText(Program.LogPATH, Tq.ToString());
                                         }
                                     }
                                 }
@@ -1207,14 +1196,13 @@ namespace PST_Office365_Convertor
                                     try
                                     {
                                         MapiContact mc = (MapiContact)Mypst.ExtractMessage(MyPSTMessage).ToMapiMessageItem();
-                                        // The count goes up before CreateContact, so a contact
-                                        // that fails on the server is still counted.
-                                        TotalMess++;
                                         client.CreateContact(mc);
+                                        TotalMess++;
                                         this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
-                                    catch
+                                    catch (Exception Tq)
                                     {
+                                        File.AppendAllText(Program.LogPATH, Tq.ToString());
                                     }
                                 }
                             }
@@ -1310,13 +1298,7 @@ namespace PST_Office365_Convertor
                                         catch
                                         {
                                         }
-                                        try
-                                        {
-                                            client.CreateTask(mb.TasksUri, RR);
-                                        }
-                                        catch
-                                        {
-                                        }
+                                        client.CreateTask(mb.TasksUri, RR);
                                         TotalMess++;
                                         this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
@@ -1434,12 +1416,13 @@ namespace PST_Office365_Convertor
                                 bool exista = false;
                                 string NewFolderName = Program.PSTFolderWithoutRootFolder.Replace(@"\", "/");
                                 string NewTest = string.Empty;
+                                string TopFolder = NewFolderName.Split('/')[0].ToLower().Trim();
 
                                 if (NewFolderName.Trim().Contains(@"/") == true)
                                 {
                                     string[] arrTemp = NewFolderName.Split('/');
                                     string retFolder = arrTemp[0];
-                                    NewTest = NewFolderName.Replace(retFolder, string.Empty);
+                                    NewTest = NewFolderName.Substring(retFolder.Length);
                                     if (NewTest.StartsWith("/") == true)
                                     {
                                         NewTest = NewTest.Substring(1, NewTest.Length - 1);
@@ -1447,7 +1430,7 @@ namespace PST_Office365_Convertor
                                 }
 
 
-                                if (Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("inbox"))
+                                if (TopFolder == "inbox")
                                 {
                                     if (NewTest.Trim() == string.Empty)
                                     {
@@ -1459,7 +1442,7 @@ namespace PST_Office365_Convertor
                                         exista = client.FolderExists(mb.InboxUri, NewTest, out child);
                                     }
                                 }
-                                else if (Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("sentitems") || Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("sent items"))
+                                else if (TopFolder == "sentitems" || TopFolder == "sent items")
                                 {
                                     if (NewTest.Trim() == string.Empty)
                                     {
@@ -1471,7 +1454,7 @@ namespace PST_Office365_Convertor
                                         exista = client.FolderExists(mb.SentItemsUri, NewTest, out child);
                                     }
                                 }
-                                else if (Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("deleteditems") || Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("deleted items"))
+                                else if (TopFolder == "deleteditems" || TopFolder == "deleted items")
                                 {
                                     if (NewTest.Trim() == string.Empty)
                                     {
@@ -1483,7 +1466,7 @@ namespace PST_Office365_Convertor
                                         exista = client.FolderExists(mb.DeletedItemsUri, NewTest, out child);
                                     }
                                 }
-                                else if (Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("drafts"))
+                                else if (TopFolder == "drafts")
                                 {
                                     if (NewTest.Trim() == string.Empty)
                                     {
@@ -1503,7 +1486,7 @@ namespace PST_Office365_Convertor
                                 {
 
 
-                                    ExFdl = Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("inbox") ? client.CreateFolder(mb.InboxUri, NewTest) : (Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("sentitems") || Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("sent items")) ? client.CreateFolder(mb.SentItemsUri, NewTest) : (Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("deleteditems") || Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("deleted items")) ? client.CreateFolder(mb.DeletedItemsUri, NewTest) : Program.PSTFolderWithoutRootFolder.ToLower().Trim().StartsWith("drafts") ? client.CreateFolder(mb.DraftsUri, NewTest) : client.CreateFolder(mb.RootUri, f2);
+                                    ExFdl = TopFolder == "inbox" ? client.CreateFolder(mb.InboxUri, NewTest) : (TopFolder == "sentitems" || TopFolder == "sent items") ? client.CreateFolder(mb.SentItemsUri, NewTest) : (TopFolder == "deleteditems" || TopFolder == "deleted items") ? client.CreateFolder(mb.DeletedItemsUri, NewTest) : TopFolder == "drafts" ? client.CreateFolder(mb.DraftsUri, NewTest) : client.CreateFolder(mb.RootUri, f2);
                                 }
                                 else
                                 {
