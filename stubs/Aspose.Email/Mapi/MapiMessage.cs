@@ -175,9 +175,11 @@ namespace Aspose.Email.Mapi
         {
             foreach (string address in addresses)
             {
-                if (address.Contains("@"))
+                MailboxAddress mailbox;
+                if (address.Contains("@") && MailboxAddress.TryParse(address, out mailbox))
                 {
-                    list.Add(new MailboxAddress(name, address));
+                    mailbox.Name = name;
+                    list.Add(mailbox);
                     return;
                 }
             }

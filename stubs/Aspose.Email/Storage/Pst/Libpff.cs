@@ -16,6 +16,7 @@ namespace Aspose.Email.Storage.Pst
         [DllImport(Lib)] public static extern int libpff_file_close(IntPtr file, ref IntPtr error);
         [DllImport(Lib)] public static extern int libpff_file_free(ref IntPtr file, ref IntPtr error);
         [DllImport(Lib)] public static extern int libpff_file_get_message_store(IntPtr file, ref IntPtr item, ref IntPtr error);
+        [DllImport(Lib)] public static extern int libpff_file_get_root_folder(IntPtr file, ref IntPtr item, ref IntPtr error);
         [DllImport(Lib)] public static extern int libpff_file_get_item_by_identifier(IntPtr file, uint identifier, ref IntPtr item, ref IntPtr error);
         [DllImport(Lib)] public static extern int libpff_item_free(ref IntPtr item, ref IntPtr error);
         [DllImport(Lib)] public static extern int libpff_item_get_number_of_record_sets(IntPtr item, out int count, ref IntPtr error);
@@ -168,7 +169,7 @@ namespace Aspose.Email.Storage.Pst
         {
             IntPtr error = IntPtr.Zero;
             UIntPtr size;
-            if (valueType == 0x001F || valueType == 0x001E)
+            if (valueType == 0x001E)
             {
                 if (Check(libpff_record_entry_get_data_as_utf8_string_size(entry, out size, ref error), ref error, "utf8_string_size") != 1)
                 {
@@ -190,6 +191,7 @@ namespace Aspose.Email.Storage.Pst
                 case 0x0005: return BitConverter.ToDouble(data, 0);
                 case 0x000B: return data[0] != 0;
                 case 0x0040: return DateTime.FromFileTimeUtc(BitConverter.ToInt64(data, 0));
+                case 0x001F: return Encoding.Unicode.GetString(data).TrimEnd('\0');
                 case 0x101F: return MultiString(data);
                 default: return data;
             }

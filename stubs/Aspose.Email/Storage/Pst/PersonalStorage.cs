@@ -37,7 +37,8 @@ namespace Aspose.Email.Storage.Pst
 
         /// <summary>
         /// The top of personal folders: the folder that the message store's IPM subtree entry id
-        /// (0x35E0) names; its last four bytes are the folder's identifier.
+        /// (0x35E0) names; its last four bytes are the folder's identifier. Where the store names
+        /// none, the file's root folder.
         /// </summary>
         public FolderInfo RootFolder
         {
@@ -48,9 +49,17 @@ namespace Aspose.Email.Storage.Pst
                     IntPtr store = IntPtr.Zero, error = IntPtr.Zero;
                     Libpff.Check(Libpff.libpff_file_get_message_store(_file, ref store, ref error), ref error, "get_message_store");
                     Keep(store);
-                    byte[] entryId = Libpff.ReadRecordSet(store, 0)[Libpff.Key(0x35E0)] as byte[];
+                    object entryId;
                     IntPtr folder = IntPtr.Zero;
-                    Libpff.Check(Libpff.libpff_file_get_item_by_identifier(_file, BitConverter.ToUInt32(entryId, entryId.Length - 4), ref folder, ref error), ref error, "get_item_by_identifier");
+                    if (Libpff.ReadRecordSet(store, 0).TryGetValue(Libpff.Key(0x35E0), out entryId))
+                    {
+                        Libpff.Check(Libpff.libpff_file_get_item_by_identifier(_file, BitConverter.ToUInt32((byte[])entryId, ((byte[])entryId).Length - 4), ref folder, ref error), ref error, "get_item_by_identifier");
+                    }
+                    else
+                    {
+                        // A file whose store names no IPM subtree (some .ost files): the whole tree.
+                        Libpff.Check(Libpff.libpff_file_get_root_folder(_file, ref folder, ref error), ref error, "get_root_folder");
+                    }
                     _rootFolder = new FolderInfo(this, Keep(folder), null);
                 }
                 return _rootFolder;
