@@ -23,23 +23,45 @@ namespace PST_Office365_Convertor.Tests
             });
         }
 
+        /// <summary>Runs the program in a process of its own through Driver; its output and exit code.</summary>
+        static string RunProgram(string config, string argument, out int exitCode)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PST_Office365_Convertor.Tests.exe") + "\" " + argument);
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            start.EnvironmentVariables["XDG_CONFIG_HOME"] = config;
+            using (Process program = Process.Start(start))
+            {
+                bool ended = program.WaitForExit(120000);
+                if (!ended)
+                {
+                    program.Kill();
+                }
+                Assert.True(ended, "the program did not end");
+                exitCode = program.ExitCode;
+                return program.StandardOutput.ReadToEnd();
+            }
+        }
+
         [Fact]
         public void ExpiredTrial_EndsProgramAtStart()
         {
             string config = Path.Combine(Path.GetTempPath(), "pst-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(config, "LorsaRix"));
             File.WriteAllText(Path.Combine(config, "LorsaRix", "PstToOffice365Converter-V1.trial"), DateTime.UtcNow.AddDays(-15).ToString("yyyy-MM-dd"));
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PST_Office365_Convertor.Tests.exe") + "\"");
-            start.UseShellExecute = false;
-            start.RedirectStandardOutput = true;
-            start.EnvironmentVariables["XDG_CONFIG_HOME"] = config;
-            using (Process program = Process.Start(start))
-            {
-                string output = program.StandardOutput.ReadToEnd();
-                Assert.True(program.WaitForExit(60000));
-                Assert.Contains("frmNag: Trial period has expired", output);
-                Assert.Equal(0, program.ExitCode);
-            }
+            int exitCode;
+            // Mono takes some 40 seconds to end a process that exits from within the form's Load.
+            Assert.StartsWith("frmNag: Trial period has expired", RunProgram(config, "", out exitCode));
+            Assert.Equal(0, exitCode);
+        }
+
+        [Fact]
+        public void Exit_EndsProgram()
+        {
+            int exitCode;
+            string output = RunProgram(Path.Combine(Path.GetTempPath(), "pst-tests-" + Guid.NewGuid().ToString("N")), "exitToolStripMenuItem", out exitCode);
+            Assert.Equal("frmNag: Trial version: 15 day(s) of 15 left\nBrowseForm\nexitToolStripMenuItem", output.Trim().Replace("\r", ""));
+            Assert.Equal(0, exitCode);
         }
 
         [Fact]
@@ -82,21 +104,31 @@ namespace PST_Office365_Convertor.Tests
     }
 
     /// <summary>
-    /// Runs the program's own Main in a process of its own (ExpiredTrial_EndsProgramAtStart), and
-    /// continues its trial reminder as a person would, printing what it said.
+    /// Runs the program's own Main in a process of its own, answers the trial reminder
+    /// (Continue) and the file picker (Cancel) as a person would, printing each, and then clicks
+    /// the menu item or toolbar button that its argument names.
     /// </summary>
     public static class Driver
     {
         [STAThread]
-        public static int Main()
+        public static int Main(string[] args)
         {
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Name == "frmNag" && f.Visible).ToArray())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray())
                 {
-                    Console.WriteLine("frmNag: " + form.Controls.Find("lblInfo", true)[0].Text);
-                    ((Button)form.Controls.Find("btnContinue", true)[0]).PerformClick();
+                    if (form.Name == "frmNag" || form.Name == "BrowseForm")
+                    {
+                        Console.WriteLine(form.Name + (form.Name == "frmNag" ? ": " + form.Controls.Find("lblInfo", true)[0].Text : ""));
+                        ((Button)form.Controls.Find(form.Name == "frmNag" ? "btnContinue" : "btnCancel", true)[0]).PerformClick();
+                    }
+                    else if (form is MainForm && args.Length > 0 && Application.OpenForms.Count == 1)
+                    {
+                        Console.WriteLine(args[0]);
+                        ToolStrip menu = (ToolStrip)form.Controls.Find("menuStrip1", true)[0];
+                        menu.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Name == args[0]).PerformClick();
+                    }
                 }
             };
             timer.Start();
