@@ -39,6 +39,7 @@ namespace PST_Office365_Convertor.Tests
                 }
                 Assert.True(ended, "the program did not end");
                 exitCode = program.ExitCode;
+                Directory.Delete(config, true);
                 return program.StandardOutput.ReadToEnd();
             }
         }

@@ -204,6 +204,7 @@ namespace PST_Office365_Convertor.Tests
             _timer.Stop();
             // Closing MainForm ends the process (its FormClosing calls Environment.Exit), so it is only hidden.
             Form.Hide();
+            Directory.Delete(Home, true);
         }
     }
 }
