@@ -30,7 +30,7 @@ namespace Aspose.Email.Mapi
             if (Libpff.Check(Libpff.libpff_message_get_recipients(item, ref table, ref error), ref error, "get_recipients") == 1)
             {
                 storage.Keep(table);
-                for (int i = 0; i < Libpff.ItemCount(table); i++)
+                for (int i = 0; i < Libpff.RecordSetCount(table); i++)
                 {
                     recipients.Add(new MapiRecipient(Libpff.ReadRecordSet(table, i)));
                 }

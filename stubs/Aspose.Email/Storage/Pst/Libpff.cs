@@ -127,7 +127,7 @@ namespace Aspose.Email.Storage.Pst
             return bag;
         }
 
-        public static int ItemCount(IntPtr item)
+        public static int RecordSetCount(IntPtr item)
         {
             int count;
             IntPtr error = IntPtr.Zero;
