@@ -127,6 +127,7 @@ namespace PST_Office365_Convertor
 
         string ParentFolder = null;
         Thread MainThread = null;
+        Thread UploadThread = null;
         List<FolderInfoClass> lstFolderInfo = new List<FolderInfoClass>();
         PersonalStorage Mypst = null;
         string MHeader = string.Empty;
@@ -461,11 +462,11 @@ namespace PST_Office365_Convertor
             try
             {
                 SetValue("Authenticating....please wait....", 1, string.Empty);
-                // The text boxes are read again on the worker thread, and the stored client is
-                // replaced on each successful sign-in. A failure leaves the previous client in
-                // place.
-                string uname = txtUserName.Text.Trim();
-                string pass = txtPassword.Text.Trim();
+                // The values read on the UI thread by btnTestConnection_Click are used, and the
+                // stored client is replaced on each successful sign-in. A failure leaves the
+                // previous client in place.
+                string uname = uName;
+                string pass = pwd;
                 System.Net.NetworkCredential NC = new System.Net.NetworkCredential(uname, pass, "");
                 // The client connects to the fixed Office 365 EWS endpoint, and the upload code
                 // reuses it for every call.
@@ -549,6 +550,12 @@ namespace PST_Office365_Convertor
 
         private void btnConvert_Click(object sender, EventArgs e)
         {
+            // A click while an upload still runs is ignored: the upload reads
+            // Program.arrSelectedFiles, which is rebuilt below, and uses the same PST and counter.
+            if (UploadThread != null && UploadThread.IsAlive)
+            {
+                return;
+            }
             // Checked node names are collected from the whole tree. The list-root key "11" is
             // removed, and what remains are full PST paths, since OpenMultiple keys each file node
             // by its path.
@@ -581,8 +588,8 @@ namespace PST_Office365_Convertor
 
                 // The upload runs on its own thread so that the form stays responsive. Progress
                 // comes back through SetValue and ShowMessageY.
-                Thread t = new Thread(new ThreadStart(UploadFile));
-                t.Start();
+                UploadThread = new Thread(new ThreadStart(UploadFile));
+                UploadThread.Start();
 
             }
 
@@ -774,7 +781,7 @@ namespace PST_Office365_Convertor
                                         // This builds the server appointment from location, start,
                                         // end and the attendee lists. The body text is used when
                                         // present; otherwise the HTML body is used.
-                                        Aspose.Email.Calendar.Appointment actt = new Aspose.Email.Calendar.Appointment(mt.Location, mt.StartDate, mt.EndDate, impt, impt);
+                                        Aspose.Email.Calendar.Appointment actt = new Aspose.Email.Calendar.Appointment(mt.Location, mt.StartDate, mt.EndDate, mto, impt);
                                         actt.Summary = mt.Subject;
                                         actt.Description = mt.Body;
                                         if (actt.Description.Trim() == string.Empty)
@@ -1153,6 +1160,15 @@ namespace PST_Office365_Convertor
             catch (Exception Tq)
             {
                 File.AppendAllText(Program.LogPATH, Tq.ToString());
+                // A failure before the end of the folders skips the disposal above, so the PST is
+                // released here.
+                try
+                {
+                    Mypst.Dispose();
+                }
+                catch
+                {
+                }
             }
         }
         /// <summary>
