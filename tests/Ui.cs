@@ -164,28 +164,27 @@ namespace PST_Office365_Convertor.Tests
 
         void Answer()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+            // Only the topmost dialog is answered, as a person can reach no other: the picker opens over the trial reminder.
+            Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != Form && f.Visible);
+            if (form == null || !_answered.Add(form) || OnDialog(form))
             {
-                if (form == Form || !form.Visible || !_answered.Add(form) || OnDialog(form))
-                {
-                    continue;
-                }
-                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (text != null)
-                {
-                    Messages.Add((string)text.GetValue(form));
-                    form.BeginInvoke(new MethodInvoker(form.Close));
-                }
-                else if (form is BrowseForm)
-                {
-                    ((ListBox)form.Controls.Find("lstFiles", true)[0]).Items.AddRange(Files);
-                    ((Button)form.Controls.Find("btnOK", true)[0]).PerformClick();
-                }
-                else
-                {
-                    Dialogs.Add(form.Name + ": " + string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)));
-                    ((Button)form.Controls.Find("btnContinue", true).Concat(form.Controls.Find("btnOK", true)).First()).PerformClick();
-                }
+                return;
+            }
+            FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (text != null)
+            {
+                Messages.Add((string)text.GetValue(form));
+                form.BeginInvoke(new MethodInvoker(form.Close));
+            }
+            else if (form is BrowseForm)
+            {
+                ((ListBox)form.Controls.Find("lstFiles", true)[0]).Items.AddRange(Files);
+                ((Button)form.Controls.Find("btnOK", true)[0]).PerformClick();
+            }
+            else
+            {
+                Dialogs.Add(form.Name + ": " + string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)));
+                ((Button)form.Controls.Find("btnContinue", true).Concat(form.Controls.Find("btnOK", true)).First()).PerformClick();
             }
         }
 
