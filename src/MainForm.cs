@@ -1664,10 +1664,14 @@ namespace PST_Office365_Convertor
         /// <summary>
         /// Any work in progress is stopped and the open PST is released, then timer1 is re-armed so
         /// the picker opens again. Each step has its own try, so one failure does not skip the
-        /// rest.
+        /// rest. A click while an upload runs is ignored, since the upload still reads that PST.
         /// </summary>
         private void btnAddFile_Click_1(object sender, EventArgs e)
         {
+            if (UploadThread != null && UploadThread.IsAlive)
+            {
+                return;
+            }
             try
             {
                 MainThread.Abort();

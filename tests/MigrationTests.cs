@@ -93,6 +93,22 @@ namespace PST_Office365_Convertor.Tests
         }
 
         [Fact]
+        public void AddClickedDuringUpload_LeavesTheUploadItsFile()
+        {
+            Ui.Run(ui =>
+            {
+                ui.SignIn();
+                ui.Until(() => ui.Find<System.Windows.Forms.Label>("lblSuccess").Text == "Successfully Authenticated");
+                ui.Find<System.Windows.Forms.Button>("btnConvert").PerformClick();
+                ui.Until(() => ui.Processed > 0);
+                ui.Item("btnAddFile").PerformClick();
+                ui.Until(() => ui.Messages.Any(m => m.StartsWith("Thanks for using")), 120);
+                Assert.Equal(19, ui.Processed);
+                Assert.DoesNotContain("Exception", ui.Log());
+            }, "sample.pst");
+        }
+
+        [Fact]
         public void RefusedItems_AreLoggedAndNotCounted()
         {
             Ui.Run(ui =>
