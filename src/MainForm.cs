@@ -670,9 +670,9 @@ namespace PST_Office365_Convertor
                             Program.PSTFolderWithoutRootFolder = Program.PSTFolderWithoutRootFolder.Substring(1, Program.PSTFolderWithoutRootFolder.Length - 1);
                         }
                     }
-                    catch (Exception Tq)
+                    catch (Exception ex)
                     {
-                        File.AppendAllText(Program.LogPATH, Tq.ToString());
+                        File.AppendAllText(Program.LogPATH, ex.ToString());
                     }
 
                     #region IPF.Contact
@@ -699,16 +699,16 @@ namespace PST_Office365_Convertor
                                         TotalMess++;
                                         this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
-                                    catch (Exception Tq)
+                                    catch (Exception ex)
                                     {
-                                        File.AppendAllText(Program.LogPATH, Tq.ToString());
+                                        File.AppendAllText(Program.LogPATH, ex.ToString());
                                     }
                                 }
                             }
                         }
-                        catch (Exception Tq)
+                        catch (Exception ex)
                         {
-                            File.AppendAllText(Program.LogPATH, Tq.ToString());
+                            File.AppendAllText(Program.LogPATH, ex.ToString());
                         }
 
                     }
@@ -792,16 +792,16 @@ namespace PST_Office365_Convertor
                                         TotalMess++;
                                         this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
-                                    catch (Exception Tq)
+                                    catch (Exception ex)
                                     {
-                                        File.AppendAllText(Program.LogPATH, Tq.ToString());
+                                        File.AppendAllText(Program.LogPATH, ex.ToString());
                                     }
                                 }
                             }
                         }
-                        catch (Exception Tq)
+                        catch (Exception ex)
                         {
-                            File.AppendAllText(Program.LogPATH, Tq.ToString());
+                            File.AppendAllText(Program.LogPATH, ex.ToString());
                         }
                     }
                     #endregion
@@ -897,16 +897,16 @@ namespace PST_Office365_Convertor
                                         TotalMess++;
                                         this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
-                                    catch (Exception Tq)
+                                    catch (Exception ex)
                                     {
-                                        File.AppendAllText(Program.LogPATH, Tq.ToString());
+                                        File.AppendAllText(Program.LogPATH, ex.ToString());
                                     }
                                 }
                             }
                         }
-                        catch (Exception Tq)
+                        catch (Exception ex)
                         {
-                            File.AppendAllText(Program.LogPATH, Tq.ToString());
+                            File.AppendAllText(Program.LogPATH, ex.ToString());
                         }
                     }
                     #endregion
@@ -1059,15 +1059,15 @@ namespace PST_Office365_Convertor
                                     f2 = f2.Replace("//", "/");
                                     mf = client.FolderExists(mb.RootUri, f2, out child) ? child : client.CreateFolder(mb.RootUri, f2);
                                 }
-                                catch (Exception Tq)
+                                catch (Exception ex)
                                 {
-                                    File.AppendAllText(Program.LogPATH, Tq.ToString());
+                                    File.AppendAllText(Program.LogPATH, ex.ToString());
                                 }
                             }
                         }
-                        catch (Exception Tq)
+                        catch (Exception ex)
                         {
-                            File.AppendAllText(Program.LogPATH, Tq.ToString());
+                            File.AppendAllText(Program.LogPATH, ex.ToString());
                         }
                         #endregion
 
@@ -1112,9 +1112,9 @@ namespace PST_Office365_Convertor
                                             TotalMess++;
                                             this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                         }
-                                        catch (Exception Tq)
+                                        catch (Exception ex)
                                         {
-                                            File.AppendAllText(Program.LogPATH, Tq.ToString());
+                                            File.AppendAllText(Program.LogPATH, ex.ToString());
                                         }
                                     }
                                 }
@@ -1137,9 +1137,9 @@ namespace PST_Office365_Convertor
                         {
                             ProcessSubFolders(Mypst.RootFolder.GetSubFolder(MyPSTFolder.DisplayName).GetSubFolders(), OnlyFileName);
                         }
-                        catch (Exception Tq)
+                        catch (Exception ex)
                         {
-                            File.AppendAllText(Program.LogPATH, Tq.ToString());
+                            File.AppendAllText(Program.LogPATH, ex.ToString());
                         }
                     }
                 }
@@ -1150,16 +1150,16 @@ namespace PST_Office365_Convertor
                     Mypst.Dispose();
                     this.ShowMessageY(-3, string.Empty);
                 }
-                catch (Exception Tq)
+                catch (Exception ex)
                 {
-                    File.AppendAllText(Program.LogPATH, Tq.ToString());
+                    File.AppendAllText(Program.LogPATH, ex.ToString());
                 }
 
 
             }
-            catch (Exception Tq)
+            catch (Exception ex)
             {
-                File.AppendAllText(Program.LogPATH, Tq.ToString());
+                File.AppendAllText(Program.LogPATH, ex.ToString());
                 // A failure before the end of the folders skips the disposal above, so the PST is
                 // released here.
                 try
@@ -1216,16 +1216,16 @@ namespace PST_Office365_Convertor
                                         TotalMess++;
                                         this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
-                                    catch (Exception Tq)
+                                    catch (Exception ex)
                                     {
-                                        File.AppendAllText(Program.LogPATH, Tq.ToString());
+                                        File.AppendAllText(Program.LogPATH, ex.ToString());
                                     }
                                 }
                             }
                         }
-                        catch (Exception Tq)
+                        catch (Exception ex)
                         {
-                            File.AppendAllText(Program.LogPATH, Tq.ToString());
+                            File.AppendAllText(Program.LogPATH, ex.ToString());
                         }
 
                     }
@@ -1318,16 +1318,16 @@ namespace PST_Office365_Convertor
                                         TotalMess++;
                                         this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
-                                    catch (Exception Tq)
+                                    catch (Exception ex)
                                     {
-                                        File.AppendAllText(Program.LogPATH, Tq.ToString());
+                                        File.AppendAllText(Program.LogPATH, ex.ToString());
                                     }
                                 }
                             }
                         }
-                        catch (Exception Tq)
+                        catch (Exception ex)
                         {
-                            File.AppendAllText(Program.LogPATH, Tq.ToString());
+                            File.AppendAllText(Program.LogPATH, ex.ToString());
                         }
                     }
                     #endregion
@@ -1404,16 +1404,16 @@ namespace PST_Office365_Convertor
                                         TotalMess++;
                                         this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + "calendar" + "]");
                                     }
-                                    catch (Exception Tq)
+                                    catch (Exception ex)
                                     {
-                                        File.AppendAllText(Program.LogPATH, Tq.ToString());
+                                        File.AppendAllText(Program.LogPATH, ex.ToString());
                                     }
                                 }
                             }
                         }
-                        catch (Exception Tq)
+                        catch (Exception ex)
                         {
-                            File.AppendAllText(Program.LogPATH, Tq.ToString());
+                            File.AppendAllText(Program.LogPATH, ex.ToString());
                         }
                     }
                     #endregion
@@ -1541,9 +1541,9 @@ namespace PST_Office365_Convertor
                                 }
                             }
                         }
-                        catch (Exception Tq)
+                        catch (Exception ex)
                         {
-                            File.AppendAllText(Program.LogPATH, Tq.ToString());
+                            File.AppendAllText(Program.LogPATH, ex.ToString());
                         }
                         #endregion
 
@@ -1578,15 +1578,15 @@ namespace PST_Office365_Convertor
                                         TotalMess++;
                                         this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
-                                    catch (Exception Tq)
+                                    catch (Exception ex)
                                     {
-                                        File.AppendAllText(Program.LogPATH, Tq.ToString());
+                                        File.AppendAllText(Program.LogPATH, ex.ToString());
                                     }
                                 }
                             }
-                            catch (Exception Tq)
+                            catch (Exception ex)
                             {
-                                File.AppendAllText(Program.LogPATH, Tq.ToString());
+                                File.AppendAllText(Program.LogPATH, ex.ToString());
                             }
                         }
                         #endregion
@@ -1597,18 +1597,18 @@ namespace PST_Office365_Convertor
                         {
                             ProcessSubFolders(MyPSTFolder.GetSubFolders(), PstFileName);
                         }
-                        catch (Exception Tq)
+                        catch (Exception ex)
                         {
-                            File.AppendAllText(Program.LogPATH, Tq.ToString());
+                            File.AppendAllText(Program.LogPATH, ex.ToString());
                         }
                     }
 
                 }
 
             }
-            catch (Exception Tq)
+            catch (Exception ex)
             {
-                File.AppendAllText(Program.LogPATH, Tq.ToString());
+                File.AppendAllText(Program.LogPATH, ex.ToString());
             }
         }
 
