@@ -587,7 +587,7 @@ namespace PST_Office365_Convertor
                 }
 
                 // The upload runs on its own thread so that the form stays responsive. Progress
-                // comes back through SetValue and ShowMessageY.
+                // comes back through SetValue and ShowMessage.
                 UploadThread = new Thread(new ThreadStart(UploadFile));
                 UploadThread.Start();
 
@@ -625,7 +625,7 @@ namespace PST_Office365_Convertor
         }
 
 
-        private delegate void _ShowMessageY(int counter, string Mess);
+        private delegate void _ShowMessage(int type, string Mess);
 
         public string ToTitleCase(string str)
         {
@@ -641,8 +641,8 @@ namespace PST_Office365_Convertor
                 Mypst = PersonalStorage.FromFile(file);
                 Program.PSTRootFolder = Mypst.RootFolder.DisplayName;
                 ExchangeFolderInfo mf = null;
-                ShowMessageY(-2, string.Empty);
-                ShowMessageY(-1, "Processing...please wait...");
+                ShowMessage(-2, string.Empty);
+                ShowMessage(-1, "Processing...please wait...");
 
                 string OnlyFileName = Path.GetFileName(file);
                 OnlyFileName = GetSafeFilename(OnlyFileName);
@@ -697,7 +697,7 @@ namespace PST_Office365_Convertor
                                         Aspose.Email.PersonalInfo.Contact msgToSave = (Aspose.Email.PersonalInfo.Contact)mc;
                                         client.CreateContact(msgToSave);
                                         TotalMess++;
-                                        this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
+                                        this.ShowMessage(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
                                     catch (Exception ex)
                                     {
@@ -790,7 +790,7 @@ namespace PST_Office365_Convertor
                                         }
                                         client.CreateAppointment(actt);
                                         TotalMess++;
-                                        this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
+                                        this.ShowMessage(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
                                     catch (Exception ex)
                                     {
@@ -895,7 +895,7 @@ namespace PST_Office365_Convertor
                                         }
                                         client.CreateTask(mb.TasksUri, RR);
                                         TotalMess++;
-                                        this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
+                                        this.ShowMessage(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
                                     catch (Exception ex)
                                     {
@@ -1110,7 +1110,7 @@ namespace PST_Office365_Convertor
                                             mm.IsDraft = false;
                                             client.AppendMessage(mf.Uri, mm);
                                             TotalMess++;
-                                            this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
+                                            this.ShowMessage(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                         }
                                         catch (Exception ex)
                                         {
@@ -1148,7 +1148,7 @@ namespace PST_Office365_Convertor
                 try
                 {
                     Mypst.Dispose();
-                    this.ShowMessageY(-3, string.Empty);
+                    this.ShowMessage(-3, string.Empty);
                 }
                 catch (Exception ex)
                 {
@@ -1214,7 +1214,7 @@ namespace PST_Office365_Convertor
                                         MapiContact mc = (MapiContact)Mypst.ExtractMessage(MyPSTMessage).ToMapiMessageItem();
                                         client.CreateContact(mc);
                                         TotalMess++;
-                                        this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
+                                        this.ShowMessage(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
                                     catch (Exception ex)
                                     {
@@ -1316,7 +1316,7 @@ namespace PST_Office365_Convertor
                                         }
                                         client.CreateTask(mb.TasksUri, RR);
                                         TotalMess++;
-                                        this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
+                                        this.ShowMessage(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
                                     catch (Exception ex)
                                     {
@@ -1402,7 +1402,7 @@ namespace PST_Office365_Convertor
                                         }
                                         client.CreateAppointment(actt);
                                         TotalMess++;
-                                        this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + "calendar" + "]");
+                                        this.ShowMessage(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + "calendar" + "]");
                                     }
                                     catch (Exception ex)
                                     {
@@ -1576,7 +1576,7 @@ namespace PST_Office365_Convertor
                                         mm.IsDraft = false;
                                         client.AppendMessage(ExFdl.Uri, mm);
                                         TotalMess++;
-                                        this.ShowMessageY(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
+                                        this.ShowMessage(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
                                     catch (Exception ex)
                                     {
@@ -1618,7 +1618,7 @@ namespace PST_Office365_Convertor
         /// codes are: -1 shows Mess, -2 shows the marquee bar, -3 restores the normal bar. Any
         /// other value does nothing.
         /// </summary>
-        private void ShowMessageY(int counter, string Mess)
+        private void ShowMessage(int type, string Mess)
         {
 
 
@@ -1628,22 +1628,22 @@ namespace PST_Office365_Convertor
                 // synchronous Invoke, so the uploader waits for each redraw.
                 if (progressBar1.InvokeRequired)
                 {
-                    _ShowMessageY d = new _ShowMessageY(ShowMessageY);
-                    this.Invoke(d, new object[] { counter, Mess });
+                    _ShowMessage d = new _ShowMessage(ShowMessage);
+                    this.Invoke(d, new object[] { type, Mess });
                     return;
                 }
                 else
                 {
-                    if (counter == -1)
+                    if (type == -1)
                     {
                         lblMess.Text = Mess;
                     }
-                    else if (counter == -2)
+                    else if (type == -2)
                     {
                         progressBar1.Visible = false;
                         progressBar2.Visible = true;
                     }
-                    else if (counter == -3)
+                    else if (type == -3)
                     {
                         progressBar1.Visible = true;
                         progressBar2.Visible = false;
