@@ -824,11 +824,11 @@ namespace PST_Office365_Convertor
                                         // field unset.
                                         ExchangeMailboxInfo mb = client.GetMailboxInfo();
                                         MapiTask mcn = (MapiTask)Mypst.ExtractMessage(MyPSTMessage).ToMapiMessageItem();
-                                        ExchangeTask RR = new ExchangeTask();
+                                        ExchangeTask task = new ExchangeTask();
 
                                         try
                                         {
-                                            RR.Body = mcn.Body;
+                                            task.Body = mcn.Body;
                                         }
                                         catch
                                         {
@@ -836,9 +836,9 @@ namespace PST_Office365_Convertor
 
                                         try
                                         {
-                                            if (RR.Body.Trim() == string.Empty)
+                                            if (task.Body.Trim() == string.Empty)
                                             {
-                                                RR.Body = mcn.BodyHtml;
+                                                task.Body = mcn.BodyHtml;
                                             }
                                         }
                                         catch
@@ -846,54 +846,54 @@ namespace PST_Office365_Convertor
                                         }
                                         try
                                         {
-                                            RR.Subject = mcn.Subject;
+                                            task.Subject = mcn.Subject;
                                         }
                                         catch
                                         {
                                         }
                                         try
                                         {
-                                            RR.StartDate = mcn.StartDate;
+                                            task.StartDate = mcn.StartDate;
                                         }
                                         catch
                                         {
                                         }
                                         try
                                         {
-                                            RR.DueDate = mcn.DueDate;
+                                            task.DueDate = mcn.DueDate;
                                         }
                                         catch
                                         {
                                         }
                                         try
                                         {
-                                            RR.ActualWork = mcn.ActualEffort;
+                                            task.ActualWork = mcn.ActualEffort;
                                         }
                                         catch
                                         {
                                         }
                                         try
                                         {
-                                            RR.Companies.AddRange(mcn.Companies);
+                                            task.Companies.AddRange(mcn.Companies);
                                         }
                                         catch
                                         {
                                         }
                                         try
                                         {
-                                            RR.PercentComplete = (float)mcn.PercentComplete;
+                                            task.PercentComplete = (float)mcn.PercentComplete;
                                         }
                                         catch
                                         {
                                         }
                                         try
                                         {
-                                            RR.ReminderDate = mcn.ReminderTime;
+                                            task.ReminderDate = mcn.ReminderTime;
                                         }
                                         catch
                                         {
                                         }
-                                        client.CreateTask(mb.TasksUri, RR);
+                                        client.CreateTask(mb.TasksUri, task);
                                         TotalMess++;
                                         this.ShowMessage(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
@@ -1099,11 +1099,11 @@ namespace PST_Office365_Convertor
                                             // Conversion keeps TNEF content and embedded messages
                                             // in their original format, so attachments that are
                                             // themselves messages survive the upload.
-                                            MailConversionOptions gop = new MailConversionOptions();
-                                            gop.ConvertAsTnef = true;
-                                            gop.PreserveEmbeddedMessageFormat = true;
+                                            MailConversionOptions options = new MailConversionOptions();
+                                            options.ConvertAsTnef = true;
+                                            options.PreserveEmbeddedMessageFormat = true;
 
-                                            MailMessage mm = mapiMsg.ToMailMessage(gop);
+                                            MailMessage mm = mapiMsg.ToMailMessage(options);
                                             // IsDraft is cleared before the append so that
                                             // imported mail does not appear as unsent drafts on
                                             // the server.
@@ -1245,11 +1245,11 @@ namespace PST_Office365_Convertor
                                     {
                                         ExchangeMailboxInfo mb = client.GetMailboxInfo();
                                         MapiTask mcn = (MapiTask)Mypst.ExtractMessage(MyPSTMessage).ToMapiMessageItem();
-                                        ExchangeTask RR = new ExchangeTask();
+                                        ExchangeTask task = new ExchangeTask();
 
                                         try
                                         {
-                                            RR.Body = mcn.Body;
+                                            task.Body = mcn.Body;
                                         }
                                         catch
                                         {
@@ -1257,9 +1257,9 @@ namespace PST_Office365_Convertor
 
                                         try
                                         {
-                                            if (RR.Body.Trim() == string.Empty)
+                                            if (task.Body.Trim() == string.Empty)
                                             {
-                                                RR.Body = mcn.BodyHtml;
+                                                task.Body = mcn.BodyHtml;
                                             }
                                         }
                                         catch
@@ -1267,54 +1267,54 @@ namespace PST_Office365_Convertor
                                         }
                                         try
                                         {
-                                            RR.Subject = mcn.Subject;
+                                            task.Subject = mcn.Subject;
                                         }
                                         catch
                                         {
                                         }
                                         try
                                         {
-                                            RR.StartDate = mcn.StartDate;
+                                            task.StartDate = mcn.StartDate;
                                         }
                                         catch
                                         {
                                         }
                                         try
                                         {
-                                            RR.DueDate = mcn.DueDate;
+                                            task.DueDate = mcn.DueDate;
                                         }
                                         catch
                                         {
                                         }
                                         try
                                         {
-                                            RR.ActualWork = mcn.ActualEffort;
+                                            task.ActualWork = mcn.ActualEffort;
                                         }
                                         catch
                                         {
                                         }
                                         try
                                         {
-                                            RR.Companies.AddRange(mcn.Companies);
+                                            task.Companies.AddRange(mcn.Companies);
                                         }
                                         catch
                                         {
                                         }
                                         try
                                         {
-                                            RR.PercentComplete = (float)mcn.PercentComplete;
+                                            task.PercentComplete = (float)mcn.PercentComplete;
                                         }
                                         catch
                                         {
                                         }
                                         try
                                         {
-                                            RR.ReminderDate = mcn.ReminderTime;
+                                            task.ReminderDate = mcn.ReminderTime;
                                         }
                                         catch
                                         {
                                         }
-                                        client.CreateTask(mb.TasksUri, RR);
+                                        client.CreateTask(mb.TasksUri, task);
                                         TotalMess++;
                                         this.ShowMessage(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }
@@ -1568,11 +1568,11 @@ namespace PST_Office365_Convertor
                                     try
                                     {
                                         MapiMessage mapiMsg = Mypst.ExtractMessage(MyPSTMessage);
-                                        MailConversionOptions gop = new MailConversionOptions();
-                                        gop.ConvertAsTnef = true;
-                                        gop.PreserveEmbeddedMessageFormat = true;
+                                        MailConversionOptions options = new MailConversionOptions();
+                                        options.ConvertAsTnef = true;
+                                        options.PreserveEmbeddedMessageFormat = true;
 
-                                        MailMessage mm = mapiMsg.ToMailMessage(gop);
+                                        MailMessage mm = mapiMsg.ToMailMessage(options);
                                         mm.IsDraft = false;
                                         client.AppendMessage(ExFdl.Uri, mm);
                                         TotalMess++;
