@@ -745,17 +745,16 @@ namespace PST_Office365_Convertor
                                         catch
                                         {
                                         }
-                                        Aspose.Email.MailAddressCollection impt = new MailAddressCollection();
+                                        Aspose.Email.MailAddressCollection attendees = new MailAddressCollection();
 
-                                        MapiCalendarAttendees MatAttedees = mt.Attendees;
-                                        MapiRecipientCollection MatRECorc = MatAttedees.AppointmentRecipients;
+                                        MapiRecipientCollection appointmentRecipients = mt.Attendees.AppointmentRecipients;
                                         try
                                         {
-                                            foreach (MapiRecipient vt in MatRECorc)
+                                            foreach (MapiRecipient vt in appointmentRecipients)
                                             {
                                                 try
                                                 {
-                                                    impt.Add(new Aspose.Email.MailAddress(vt.EmailAddress));
+                                                    attendees.Add(new Aspose.Email.MailAddress(vt.EmailAddress));
                                                 }
                                                 catch
                                                 {
@@ -773,15 +772,15 @@ namespace PST_Office365_Convertor
                                         {
                                             mto.Add("NA@NA.com");
                                         }
-                                        if (impt.Count == 0)
+                                        if (attendees.Count == 0)
                                         {
-                                            impt.Add("NA@NA.com");
+                                            attendees.Add("NA@NA.com");
                                         }
 
                                         // This builds the server appointment from location, start,
                                         // end and the attendee lists. The body text is used when
                                         // present; otherwise the HTML body is used.
-                                        Aspose.Email.Calendar.Appointment actt = new Aspose.Email.Calendar.Appointment(mt.Location, mt.StartDate, mt.EndDate, mto, impt);
+                                        Aspose.Email.Calendar.Appointment actt = new Aspose.Email.Calendar.Appointment(mt.Location, mt.StartDate, mt.EndDate, mto, attendees);
                                         actt.Summary = mt.Subject;
                                         actt.Description = mt.Body;
                                         if (actt.Description.Trim() == string.Empty)
@@ -1365,17 +1364,16 @@ namespace PST_Office365_Convertor
                                         }
 
 
-                                        Aspose.Email.MailAddressCollection impt = new MailAddressCollection();
+                                        Aspose.Email.MailAddressCollection attendees = new MailAddressCollection();
 
-                                        MapiCalendarAttendees MatAttedees = mt.Attendees;
-                                        MapiRecipientCollection MatRECorc = MatAttedees.AppointmentRecipients;
+                                        MapiRecipientCollection appointmentRecipients = mt.Attendees.AppointmentRecipients;
                                         try
                                         {
-                                            foreach (MapiRecipient vt in MatRECorc)
+                                            foreach (MapiRecipient vt in appointmentRecipients)
                                             {
                                                 try
                                                 {
-                                                    impt.Add(new Aspose.Email.MailAddress(vt.EmailAddress));
+                                                    attendees.Add(new Aspose.Email.MailAddress(vt.EmailAddress));
                                                 }
                                                 catch
                                                 {
@@ -1389,11 +1387,11 @@ namespace PST_Office365_Convertor
                                         {
                                             mto.Add("NA@NA.com");
                                         }
-                                        if (impt.Count == 0)
+                                        if (attendees.Count == 0)
                                         {
-                                            impt.Add("NA@NA.com");
+                                            attendees.Add("NA@NA.com");
                                         }
-                                        Aspose.Email.Calendar.Appointment actt = new Aspose.Email.Calendar.Appointment(mt.Location, mt.StartDate, mt.EndDate, mto, impt);
+                                        Aspose.Email.Calendar.Appointment actt = new Aspose.Email.Calendar.Appointment(mt.Location, mt.StartDate, mt.EndDate, mto, attendees);
                                         actt.Summary = mt.Subject;
                                         actt.Description = mt.Body;
                                         if (actt.Description.Trim() == string.Empty)
