@@ -927,21 +927,21 @@ namespace PST_Office365_Convertor
                                 string f2 = MyPSTFolder.RetrieveFullPath().Replace(@"\", "/");
                                 bool exista = false;
                                 string NewFolderName = Program.PSTFolderWithoutRootFolder.Replace(@"\", "/");
-                                string NewTest = string.Empty;
+                                string SubFolderPath = string.Empty;
                                 string TopFolder = NewFolderName.Split('/')[0].ToLower().Trim();
 
-                                // This splits off the first path segment so that NewTest holds the
-                                // path below it. For example "Inbox/Work/Q1" gives NewTest
-                                // "Work/Q1". A path with no slash leaves NewTest empty, which
-                                // means the top-level folder itself.
+                                // This splits off the first path segment so that SubFolderPath
+                                // holds the path below it. For example "Inbox/Work/Q1" gives
+                                // SubFolderPath "Work/Q1". A path with no slash leaves
+                                // SubFolderPath empty, which means the top-level folder itself.
                                 if (NewFolderName.Trim().Contains(@"/") == true)
                                 {
                                     string[] arrTemp = NewFolderName.Split('/');
                                     string retFolder = arrTemp[0];
-                                    NewTest = NewFolderName.Substring(retFolder.Length);
-                                    if (NewTest.StartsWith("/") == true)
+                                    SubFolderPath = NewFolderName.Substring(retFolder.Length);
+                                    if (SubFolderPath.StartsWith("/") == true)
                                     {
-                                        NewTest = NewTest.Substring(1, NewTest.Length - 1);
+                                        SubFolderPath = SubFolderPath.Substring(1, SubFolderPath.Length - 1);
                                     }
                                 }
 
@@ -956,50 +956,50 @@ namespace PST_Office365_Convertor
                                     // An empty remainder means the PST folder is the Inbox itself,
                                     // so the existing server Inbox is reused and nothing is
                                     // created.
-                                    if (NewTest.Trim() == string.Empty)
+                                    if (SubFolderPath.Trim() == string.Empty)
                                     {
                                         mf = client.GetFolderInfo("Inbox");
                                         exista = true;
                                     }
                                     else
                                     {
-                                        exista = client.FolderExists(mb.InboxUri, NewTest, out child);
+                                        exista = client.FolderExists(mb.InboxUri, SubFolderPath, out child);
                                     }
                                 }
                                 else if (TopFolder == "sentitems" || TopFolder == "sent items")
                                 {
-                                    if (NewTest.Trim() == string.Empty)
+                                    if (SubFolderPath.Trim() == string.Empty)
                                     {
                                         mf = client.GetFolderInfo("Sent Items");
                                         exista = true;
                                     }
                                     else
                                     {
-                                        exista = client.FolderExists(mb.SentItemsUri, NewTest, out child);
+                                        exista = client.FolderExists(mb.SentItemsUri, SubFolderPath, out child);
                                     }
                                 }
                                 else if (TopFolder == "deleteditems" || TopFolder == "deleted items")
                                 {
-                                    if (NewTest.Trim() == string.Empty)
+                                    if (SubFolderPath.Trim() == string.Empty)
                                     {
                                         mf = client.GetFolderInfo("Deleted Items");
                                         exista = true;
                                     }
                                     else
                                     {
-                                        exista = client.FolderExists(mb.DeletedItemsUri, NewTest, out child);
+                                        exista = client.FolderExists(mb.DeletedItemsUri, SubFolderPath, out child);
                                     }
                                 }
                                 else if (TopFolder == "drafts")
                                 {
-                                    if (NewTest.Trim() == string.Empty)
+                                    if (SubFolderPath.Trim() == string.Empty)
                                     {
                                         mf = client.GetFolderInfo("Drafts");
                                         exista = true;
                                     }
                                     else
                                     {
-                                        exista = client.FolderExists(mb.DraftsUri, NewTest, out child);
+                                        exista = client.FolderExists(mb.DraftsUri, SubFolderPath, out child);
                                     }
                                 }
                                 else
@@ -1016,7 +1016,7 @@ namespace PST_Office365_Convertor
                                     // slash path f2. The segment tests must stay in the same order
                                     // and spelling as the lookup chain above, or the lookup and
                                     // the creation will target different parents.
-                                    mf = TopFolder == "inbox" ? client.CreateFolder(mb.InboxUri, NewTest) : (TopFolder == "sentitems" || TopFolder == "sent items") ? client.CreateFolder(mb.SentItemsUri, NewTest) : (TopFolder == "deleteditems" || TopFolder == "deleted items") ? client.CreateFolder(mb.DeletedItemsUri, NewTest) : TopFolder == "drafts" ? client.CreateFolder(mb.DraftsUri, NewTest) : client.CreateFolder(mb.RootUri, f2);
+                                    mf = TopFolder == "inbox" ? client.CreateFolder(mb.InboxUri, SubFolderPath) : (TopFolder == "sentitems" || TopFolder == "sent items") ? client.CreateFolder(mb.SentItemsUri, SubFolderPath) : (TopFolder == "deleteditems" || TopFolder == "deleted items") ? client.CreateFolder(mb.DeletedItemsUri, SubFolderPath) : TopFolder == "drafts" ? client.CreateFolder(mb.DraftsUri, SubFolderPath) : client.CreateFolder(mb.RootUri, f2);
                                 }
                                 else
                                 {
@@ -1429,67 +1429,67 @@ namespace PST_Office365_Convertor
                                 string f2 = MyPSTFolder.RetrieveFullPath().Replace(@"\", "/");
                                 bool exista = false;
                                 string NewFolderName = Program.PSTFolderWithoutRootFolder.Replace(@"\", "/");
-                                string NewTest = string.Empty;
+                                string SubFolderPath = string.Empty;
                                 string TopFolder = NewFolderName.Split('/')[0].ToLower().Trim();
 
                                 if (NewFolderName.Trim().Contains(@"/") == true)
                                 {
                                     string[] arrTemp = NewFolderName.Split('/');
                                     string retFolder = arrTemp[0];
-                                    NewTest = NewFolderName.Substring(retFolder.Length);
-                                    if (NewTest.StartsWith("/") == true)
+                                    SubFolderPath = NewFolderName.Substring(retFolder.Length);
+                                    if (SubFolderPath.StartsWith("/") == true)
                                     {
-                                        NewTest = NewTest.Substring(1, NewTest.Length - 1);
+                                        SubFolderPath = SubFolderPath.Substring(1, SubFolderPath.Length - 1);
                                     }
                                 }
 
 
                                 if (TopFolder == "inbox")
                                 {
-                                    if (NewTest.Trim() == string.Empty)
+                                    if (SubFolderPath.Trim() == string.Empty)
                                     {
                                         ExFdl = client.GetFolderInfo("Inbox");
                                         exista = true;
                                     }
                                     else
                                     {
-                                        exista = client.FolderExists(mb.InboxUri, NewTest, out child);
+                                        exista = client.FolderExists(mb.InboxUri, SubFolderPath, out child);
                                     }
                                 }
                                 else if (TopFolder == "sentitems" || TopFolder == "sent items")
                                 {
-                                    if (NewTest.Trim() == string.Empty)
+                                    if (SubFolderPath.Trim() == string.Empty)
                                     {
                                         ExFdl = client.GetFolderInfo("Sent Items");
                                         exista = true;
                                     }
                                     else
                                     {
-                                        exista = client.FolderExists(mb.SentItemsUri, NewTest, out child);
+                                        exista = client.FolderExists(mb.SentItemsUri, SubFolderPath, out child);
                                     }
                                 }
                                 else if (TopFolder == "deleteditems" || TopFolder == "deleted items")
                                 {
-                                    if (NewTest.Trim() == string.Empty)
+                                    if (SubFolderPath.Trim() == string.Empty)
                                     {
                                         ExFdl = client.GetFolderInfo("Deleted Items");
                                         exista = true;
                                     }
                                     else
                                     {
-                                        exista = client.FolderExists(mb.DeletedItemsUri, NewTest, out child);
+                                        exista = client.FolderExists(mb.DeletedItemsUri, SubFolderPath, out child);
                                     }
                                 }
                                 else if (TopFolder == "drafts")
                                 {
-                                    if (NewTest.Trim() == string.Empty)
+                                    if (SubFolderPath.Trim() == string.Empty)
                                     {
                                         ExFdl = client.GetFolderInfo("Drafts");
                                         exista = true;
                                     }
                                     else
                                     {
-                                        exista = client.FolderExists(mb.DraftsUri, NewTest, out child);
+                                        exista = client.FolderExists(mb.DraftsUri, SubFolderPath, out child);
                                     }
                                 }
                                 else
@@ -1500,7 +1500,7 @@ namespace PST_Office365_Convertor
                                 {
 
 
-                                    ExFdl = TopFolder == "inbox" ? client.CreateFolder(mb.InboxUri, NewTest) : (TopFolder == "sentitems" || TopFolder == "sent items") ? client.CreateFolder(mb.SentItemsUri, NewTest) : (TopFolder == "deleteditems" || TopFolder == "deleted items") ? client.CreateFolder(mb.DeletedItemsUri, NewTest) : TopFolder == "drafts" ? client.CreateFolder(mb.DraftsUri, NewTest) : client.CreateFolder(mb.RootUri, f2);
+                                    ExFdl = TopFolder == "inbox" ? client.CreateFolder(mb.InboxUri, SubFolderPath) : (TopFolder == "sentitems" || TopFolder == "sent items") ? client.CreateFolder(mb.SentItemsUri, SubFolderPath) : (TopFolder == "deleteditems" || TopFolder == "deleted items") ? client.CreateFolder(mb.DeletedItemsUri, SubFolderPath) : TopFolder == "drafts" ? client.CreateFolder(mb.DraftsUri, SubFolderPath) : client.CreateFolder(mb.RootUri, f2);
                                 }
                                 else
                                 {
