@@ -465,9 +465,7 @@ namespace PST_Office365_Convertor
                 // The values read on the UI thread by btnTestConnection_Click are used, and the
                 // stored client is replaced on each successful sign-in. A failure leaves the
                 // previous client in place.
-                string uname = uName;
-                string pass = pwd;
-                System.Net.NetworkCredential NC = new System.Net.NetworkCredential(uname, pass, "");
+                System.Net.NetworkCredential NC = new System.Net.NetworkCredential(uName, pwd, "");
                 // The client connects to the fixed Office 365 EWS endpoint, and the upload code
                 // reuses it for every call.
                 client = Aspose.Email.Clients.Exchange.WebService.EWSClient.GetEWSClient(@"https://outlook.office365.com/EWS/Exchange.asmx", NC);
@@ -694,8 +692,7 @@ namespace PST_Office365_Convertor
                                         // throws, is logged, and is skipped without increasing the
                                         // count.
                                         MapiContact mc = (MapiContact)Mypst.ExtractMessage(MyPSTMessage).ToMapiMessageItem();
-                                        Aspose.Email.PersonalInfo.Contact msgToSave = (Aspose.Email.PersonalInfo.Contact)mc;
-                                        client.CreateContact(msgToSave);
+                                        client.CreateContact(mc);
                                         TotalMess++;
                                         this.ShowMessage(-1, "Total Messages Processed:-" + TotalMess.ToString() + " [" + MyPSTFolder.DisplayName + "]");
                                     }

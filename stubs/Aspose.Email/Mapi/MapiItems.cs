@@ -1,7 +1,6 @@
 // Part of the Aspose.Email replacement: the contact, appointment and task items of a PST file.
 // Their named properties are found through the store's name-to-id map by property set and number.
 using System;
-using Aspose.Email.PersonalInfo;
 
 namespace Aspose.Email.Mapi
 {
@@ -9,21 +8,6 @@ namespace Aspose.Email.Mapi
     {
         internal MapiContact(MapiMessage message) : base(message)
         {
-        }
-
-        public static explicit operator Contact(MapiContact contact)
-        {
-            Contact result = new Contact();
-            result.DisplayName = contact.Text(0x3001);
-            result.GivenName = contact.Text(0x3A06);
-            result.Surname = contact.Text(0x3A11);
-            result.CompanyName = contact.Text(0x3A16);
-            result.JobTitle = contact.Text(0x3A17);
-            result.EmailAddress = contact.Named(PSETID_Address, 0x8083) as string ?? string.Empty;
-            result.BusinessPhone = contact.Text(0x3A08);
-            result.HomePhone = contact.Text(0x3A09);
-            result.MobilePhone = contact.Text(0x3A1C);
-            return result;
         }
     }
 

@@ -9,7 +9,6 @@ using System.Net;
 using System.Text;
 using Aspose.Email.Calendar;
 using Aspose.Email.Mapi;
-using Aspose.Email.PersonalInfo;
 
 namespace Aspose.Email.Clients.Exchange.WebService
 {
@@ -21,7 +20,6 @@ namespace Aspose.Email.Clients.Exchange.WebService
         bool FolderExists(string parentFolderUri, string folderPath, out ExchangeFolderInfo folderInfo);
         ExchangeFolderInfo CreateFolder(string parentFolderUri, string folderPath);
         string AppendMessage(string folderUri, MailMessage message);
-        string CreateContact(Contact contact);
         string CreateContact(MapiContact contact);
         string CreateAppointment(Appointment appointment);
         string CreateTask(string folderUri, ExchangeTask task);
@@ -96,20 +94,17 @@ namespace Aspose.Email.Clients.Exchange.WebService
 
         public string CreateContact(MapiContact contact)
         {
-            return CreateContact((Contact)contact);
-        }
-
-        public string CreateContact(Contact contact)
-        {
+            // Display name, surname, given name, company, job title, e-mail and the work, home
+            // and mobile phones.
             StringBuilder card = new StringBuilder("BEGIN:VCARD\r\nVERSION:3.0\r\n");
-            Line(card, "FN", contact.DisplayName);
-            card.Append("N:" + Escape(contact.Surname) + ";" + Escape(contact.GivenName) + ";;;\r\n");
-            Line(card, "ORG", contact.CompanyName);
-            Line(card, "TITLE", contact.JobTitle);
-            Line(card, "EMAIL;TYPE=INTERNET", contact.EmailAddress);
-            Line(card, "TEL;TYPE=WORK", contact.BusinessPhone);
-            Line(card, "TEL;TYPE=HOME", contact.HomePhone);
-            Line(card, "TEL;TYPE=CELL", contact.MobilePhone);
+            Line(card, "FN", contact.Text(0x3001));
+            card.Append("N:" + Escape(contact.Text(0x3A11)) + ";" + Escape(contact.Text(0x3A06)) + ";;;\r\n");
+            Line(card, "ORG", contact.Text(0x3A16));
+            Line(card, "TITLE", contact.Text(0x3A17));
+            Line(card, "EMAIL;TYPE=INTERNET", contact.Named(MapiMessage.PSETID_Address, 0x8083) as string);
+            Line(card, "TEL;TYPE=WORK", contact.Text(0x3A08));
+            Line(card, "TEL;TYPE=HOME", contact.Text(0x3A09));
+            Line(card, "TEL;TYPE=CELL", contact.Text(0x3A1C));
             card.Append("END:VCARD\r\n");
             return Save(Path.Combine(_mailbox, "Contacts"), ".vcf", card);
         }
